@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Purchasing;
 
-public class SettingsPage : UIPage
+public class SettingsPage : Popup
 {
 	public GameObject m_buttonsContent;
 	public GameObject m_restoreContent;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CustomizationItem
+{
+	public string Name;
+	public Color Color;
+}

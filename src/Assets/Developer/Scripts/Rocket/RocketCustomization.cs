@@ -1,0 +1,4 @@
+public class RocketCustomization : SingletonBehaviour<RocketCustomization>
+{
+	public CustomizationItem[] Items;
+}
