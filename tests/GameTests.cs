@@ -155,6 +155,7 @@ public class GameTests
 		SaveData.SaveCoinAmount(3000);
 		Launch();
 		Assert.Null(Game.Find("addPerson"));
+		Game.Find("addEngine").GetComponent<ButtonAddPiece>().m_tutorial = null; // Optional
 		Game.Command("tap addEngine");
 		Assert.Null(Game.Find("addEngine"));
 		Assert.Equal("1", Shown("addPerson"));

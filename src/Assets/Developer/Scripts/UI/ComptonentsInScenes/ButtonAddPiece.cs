@@ -74,7 +74,7 @@ public class ButtonAddPiece : MonoBehaviour
 			IngameUIManager.Instance.CheckColonization();
 			IngameUIManager.Instance.UpdateEnginePieceTexts();
 
-			m_tutorial.SetActive(false);
+			if(m_tutorial != null) m_tutorial.SetActive(false);
 		}
 
 
