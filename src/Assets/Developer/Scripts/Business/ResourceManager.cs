@@ -38,8 +38,8 @@ public class ResourceManager : SingletonBehaviour<ResourceManager>
 
 	void OnGameOver()
 	{
-		int score = Mathf.FloorToInt(GameManager.Instance.Score * 0.1f);
-		AddCoins(score);
+		int coins = Mathf.FloorToInt(GameManager.Instance.Score * 0.1f);
+		AddCoins(coins);
 	}
 
 	public static bool HasEnoughCoins(int price)
@@ -109,8 +109,8 @@ public class ResourceManager : SingletonBehaviour<ResourceManager>
 
 	public static int GetNextPiecePrice()
 	{
-		int i = SaveData.GetEngineCount();
-		return Constants.PiecePrices[i];
+		int engineCount = SaveData.GetEngineCount();
+		return Constants.PiecePrices[engineCount];
 	}
 
 	public static int GetRewardAmount()
