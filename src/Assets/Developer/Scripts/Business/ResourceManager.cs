@@ -122,12 +122,11 @@ public class ResourceManager : SingletonBehaviour<ResourceManager>
 	public static int GetOfflineCoins()
 	{
 		float time = TimeManager.Instance.SecondsSinceSuspend;
-		time = Mathf.Clamp(time,0,14 * 24 * 3600); // 14 * 24 * 3600
+		time = Mathf.Clamp(time,0,14 * 24 * 3600);
 
 		float cps = Ranks.GetCurrentRank().CoinsPerSecond;
 
-		int amount = (int)(cps * time);
-		return amount;
+		return (int)(cps * time);
 	}
 
 }
